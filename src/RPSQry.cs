@@ -218,7 +218,7 @@ namespace QUAVIREX.NFSe.ORMAP
       }
 
 	  if (RPSNaFila)
-        handler.handleSQLAppendWhere("(" + prefix + "CodigoSituacao = @ValidacaoOk OR " + prefix + " CodigoSituacao = @Enviado)");
+        handler.handleSQLAppendWhere("(" + prefix + "CodigoSituacao = @ValidacaoOK OR " + prefix + " CodigoSituacao = @Enviado)");
     }
 
     public override void SetKey(BusinessObject businessObject)
