@@ -46,7 +46,7 @@ namespace QUAVIREX.NFSe.ORMAP.Tests
             Inserir("Parametro", "CNPJ", B);
         }
 
-        public void Executar(string sql, params object[] valores)
+        private void Executar(string sql, params object[] valores)
         {
             using (IDbCommand cmd = manager.connection.CreateCommand())
             {
