@@ -56,11 +56,11 @@ namespace QUAVIREX.NFSe.ORMAP
 			if (FilterByDate)
 			{
 				// A default DateTime (year 1) means the bound was not set, so no parameter is
-				// added; this string test depends on the current culture's short date format.
-				if (dataHoraInicial.ToShortDateString() != "01/01/0001")
+				// added. DbType.DateTime keeps 1/300 s, so the final bound ends at .997, not the next day.
+				if (dataHoraInicial != DateTime.MinValue)
 					QUAVIREX.Lince.DALObject.CreateParameter(cmd, "@DataHoraInicial", DbType.DateTime, dataHoraInicial);
-				if (dataHoraFinal.ToShortDateString() != "01/01/0001")
-					QUAVIREX.Lince.DALObject.CreateParameter(cmd, "@DataHoraFinal", DbType.DateTime, dataHoraFinal.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999));
+				if (dataHoraFinal != DateTime.MinValue)
+					QUAVIREX.Lince.DALObject.CreateParameter(cmd, "@DataHoraFinal", DbType.DateTime, dataHoraFinal.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(997));
 			}
 		}
 		/// <summary>
@@ -77,9 +77,9 @@ namespace QUAVIREX.NFSe.ORMAP
 				handler.handleSQLAppendWhere(prefix + "Mensagem = @Mensagem");
 			if (FilterByDate)
 			{
-				if (dataHoraInicial.ToShortDateString() != "01/01/0001")
+				if (dataHoraInicial != DateTime.MinValue)
 					handler.handleSQLAppendWhere(prefix + "DataHora >= @DataHoraInicial");
-				if (dataHoraFinal.ToShortDateString() != "01/01/0001")
+				if (dataHoraFinal != DateTime.MinValue)
 					handler.handleSQLAppendWhere(prefix + "DataHora <= @DataHoraFinal");
 			}
 		}

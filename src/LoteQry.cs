@@ -172,13 +172,13 @@ namespace QUAVIREX.NFSe.ORMAP
             
             if (FilterByDate)
             {
-                // A date left at its default is skipped. The test compares text, so it relies on
-                // the current culture printing the default date as 01/01/0001.
-                if (this.dataInicial.ToShortDateString() != "01/01/0001")
+                // A date left at its default is skipped. DbType.DateTime keeps 1/300 s, so the
+                // final bound ends at .997, which does not round up to the next day.
+                if (this.dataInicial != DateTime.MinValue)
                     DALObject.CreateParameter(cmd, "@DataInicial", DbType.DateTime, this.dataInicial);
 
-                if (this.dataFinal.ToShortDateString() != "01/01/0001")
-                    DALObject.CreateParameter(cmd, "@DataFinal", DbType.DateTime, this.dataFinal.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999));
+                if (this.dataFinal != DateTime.MinValue)
+                    DALObject.CreateParameter(cmd, "@DataFinal", DbType.DateTime, this.dataFinal.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(997));
             }
 
             if (!string.IsNullOrEmpty(this.protocolo))
@@ -218,10 +218,10 @@ namespace QUAVIREX.NFSe.ORMAP
             
             if (FilterByDate)
             {
-                if (this.dataInicial.ToShortDateString() != "01/01/0001")
+                if (this.dataInicial != DateTime.MinValue)
                     handler.handleSQLAppendWhere(this.prefix + "DataSituacao >= @DataInicial");
 
-                if (this.dataFinal.ToShortDateString() != "01/01/0001")
+                if (this.dataFinal != DateTime.MinValue)
                     handler.handleSQLAppendWhere(this.prefix + "DataSituacao <= @DataFinal");
 
                 // Ordering is added only when FilterByDate is on, even if both dates are defaults.

@@ -157,13 +157,13 @@ namespace QUAVIREX.NFSe.ORMAP
 
       if (FilterByDate)
       {
-		// Skips an unset DateTime.MinValue bound. The string comparison depends on the culture's
-		// short date format.
-		if (dataInicial.ToShortDateString() != "01/01/0001")
+		// Skips an unset DateTime.MinValue bound. DbType.DateTime keeps 1/300 s, so the final
+		// bound ends at .997, which does not round up to the next day.
+		if (dataInicial != DateTime.MinValue)
           DALObject.CreateParameter(cmd, "@DataInicial", DbType.DateTime, dataInicial);
         
-		if (dataFinal.ToShortDateString() != "01/01/0001")
-          DALObject.CreateParameter(cmd, "@DataFinal", DbType.DateTime, dataFinal.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999));
+		if (dataFinal != DateTime.MinValue)
+          DALObject.CreateParameter(cmd, "@DataFinal", DbType.DateTime, dataFinal.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(997));
       }
 
 
@@ -213,10 +213,10 @@ namespace QUAVIREX.NFSe.ORMAP
 
       if (FilterByDate)
       {
-        if (dataInicial.ToShortDateString() != "01/01/0001")
+        if (dataInicial != DateTime.MinValue)
           handler.handleSQLAppendWhere(prefix + "n.DataSituacao >= @DataInicial");
 			
-		if (dataFinal.ToShortDateString() != "01/01/0001")
+		if (dataFinal != DateTime.MinValue)
           handler.handleSQLAppendWhere(prefix + "n.DataSituacao <= @DataFinal");
 
 		// Ordering is applied only when FilterByDate is set.

@@ -152,14 +152,13 @@ namespace QUAVIREX.NFSe.ORMAP
 
       if (FilterByDate) 
 			{
-				// An unset DateTime is DateTime.MinValue, and that bound is skipped. The test
-				// compares against a formatted string, so it depends on the current culture's
-				// short date pattern printing that value as "01/01/0001".
-				if (dataInicial.ToShortDateString() != "01/01/0001")
+				// An unset DateTime is DateTime.MinValue, and that bound is skipped. DbType.DateTime
+				// keeps 1/300 s, so the final bound ends at .997, which does not round up to the next day.
+				if (dataInicial != DateTime.MinValue)
 					DALObject.CreateParameter(cmd, "@DataInicial", DbType.DateTime, dataInicial);
 				
-				if (dataFinal.ToShortDateString() != "01/01/0001")
-					DALObject.CreateParameter(cmd, "@DataFinal", DbType.DateTime, dataFinal.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999));
+				if (dataFinal != DateTime.MinValue)
+					DALObject.CreateParameter(cmd, "@DataFinal", DbType.DateTime, dataFinal.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(997));
 			}
 
 	  
@@ -206,10 +205,10 @@ namespace QUAVIREX.NFSe.ORMAP
       
       if (FilterByDate)
       {
-        if (dataInicial.ToShortDateString() != "01/01/0001")
+        if (dataInicial != DateTime.MinValue)
           handler.handleSQLAppendWhere(prefix + "DataSituacao >= @DataInicial");
 			
-		if (dataFinal.ToShortDateString() != "01/01/0001")
+		if (dataFinal != DateTime.MinValue)
           handler.handleSQLAppendWhere(prefix + "DataSituacao <= @DataFinal");
 
 		// The ORDER BY is added only inside the date branch, so results without a date filter have

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -40,6 +41,30 @@ namespace QUAVIREX.NFSe.ORMAP.Tests
             // RPS 1 stands at 23:30 of the final day; the rows come by DataSituacao, not by ID.
             qry.FilterByDate = true;
             Assert.Equal(new[] { 2, 1 }, banco.Buscar<RPS>(RPSDAL.Instance, qry).Select(r => r.id));
+        }
+
+        [Fact]
+        public void DataNaoInformadaIgnoradaEmOutraCultura()
+        {
+            CultureInfo cultura = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                // Only the initial date is set; the final one stays unset and must add no bound.
+                RPSQry rpsQry = new RPSQry();
+                rpsQry.FilterByDate = true;
+                rpsQry.dataInicial = Banco.Dia2;
+                Assert.Equal(new[] { 1, 3 }, banco.Buscar<RPS>(RPSDAL.Instance, rpsQry).Select(r => r.id));
+
+                NFSeQry nfseQry = new NFSeQry();
+                nfseQry.FilterByDate = true;
+                nfseQry.dataInicial = Banco.Dia2;
+                Assert.Equal("2026000001", Assert.Single(banco.Buscar<NFSe>(NFSeDAL.Instance, nfseQry)).numeroNFSe);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = cultura;
+            }
         }
 
         [Fact]
