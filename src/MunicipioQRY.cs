@@ -46,16 +46,12 @@ namespace QUAVIREX.NFSe.ORMAP
         /// </summary>
         public override void CreateParameters( IDbCommand cmd )
         {
-            bool isNull;
-
-            isNull = string.IsNullOrEmpty(codigoMunicipio);
-            if( !isNull )
+            if( !string.IsNullOrEmpty(codigoMunicipio) )
                 DALObject.CreateParameter( cmd, "@Codigo", DbType.Int32, codigoMunicipio );
             
             // Null and empty names are both skipped, so an empty name never filters for blank
             // names.
-            isNull = string.IsNullOrEmpty(nomeMunicipio);
-            if( !isNull )
+            if( !string.IsNullOrEmpty(nomeMunicipio) )
                 DALObject.CreateParameter( cmd, "@Municipio", DbType.String, nomeMunicipio );            
         }
 
@@ -65,14 +61,10 @@ namespace QUAVIREX.NFSe.ORMAP
         /// </summary>
         public override void ModifySQL( SQLUtils handler )
         {
-            bool isNull;
-
-            isNull = string.IsNullOrEmpty(codigoMunicipio);
-            if( !isNull )
+            if( !string.IsNullOrEmpty(codigoMunicipio) )
                 handler.handleSQLAppendWhere( prefix + "Codigo = @Codigo" );
 
-            isNull = string.IsNullOrEmpty(nomeMunicipio);
-            if( !isNull )
+            if( !string.IsNullOrEmpty(nomeMunicipio) )
                 handler.handleSQLAppendWhere( prefix + "Municipio = @Municipio" );          
         }
 

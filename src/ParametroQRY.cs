@@ -50,11 +50,9 @@ namespace QUAVIREX.NFSe.ORMAP
 
             public override void SetKey(string keyString)
             {
-                int index = 0;
-
                 // Only the first pipe-separated field is used, so "X|Y" sets empresa to "X"; a key
                 // without a pipe is taken whole.
-                empresa = keyString.Split( '|' )[ index ];
+                empresa = keyString.Split( '|' )[ 0 ];
             }
 
         #endregion
