@@ -42,9 +42,9 @@ namespace QUAVIREX.NFSe.ORMAP
 		}
 		public override void SetKey(BusinessObject businessObject)
 		{
-			CNAE cNAE = (CNAE)businessObject;
+			CNAE cnaeBO = (CNAE)businessObject;
 			// Throws NullReferenceException if the object's code is null.
-			this.cnae = cNAE.cnae.ToString();
+			this.cnae = cnaeBO.cnae.ToString();
 		}
 		public override void SetKey(string keyString)
 		{
