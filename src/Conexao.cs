@@ -35,7 +35,7 @@ namespace QUAVIREX.NFSe.ORMAP
         {
             // Does nothing for a null manager, a missing connection or one not open, so a second
             // call is harmless.
-            if (((manager != null) && (manager.connection != null)) && (manager.connection.State == ConnectionState.Open))
+            if (manager != null && manager.connection != null && manager.connection.State == ConnectionState.Open)
             {
                 manager.connection.Close();
             }
