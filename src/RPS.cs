@@ -154,7 +154,7 @@ namespace QUAVIREX.NFSe.ORMAP
             // company X, lot 15 gives "100|A|X|15". This order differs from Lote's
             // numeroLote|empresa, so anything splitting it must follow this order. A '|' inside a
             // field would shift the parts, and null fields format as empty.
-            return String.Format("{0}|{1}|{2}|{3}", this.numeroRPS, this.serieRPS, this.empresa, this.numeroLote.ToString());
+            return String.Format("{0}|{1}|{2}|{3}", this.numeroRPS, this.serieRPS, this.empresa, this.numeroLote);
         }
 
 
