@@ -153,8 +153,8 @@ namespace QUAVIREX.NFSe.ORMAP
 		public Delay timeout
 		{
 			get { return _timeout; }
-			// Uses the != operator of Delay; if that type does not define it, the comparison is by
-			// reference, so a new but equal instance still marks the record as modified.
+			// Delay is an enum, so != compares values: isModified is set only when the value
+			// differs.
 			set 
 			{
 				if (_timeout != value)
